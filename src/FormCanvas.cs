@@ -325,6 +325,7 @@ namespace Paint
             // menuItemFill
             // 
             this.menuItemFill.Text = "Fill";
+            this.menuItemFill.Click += new System.EventHandler(this.menuItemFill_Click);
             // 
             // menuItem3
             // 
@@ -691,6 +692,8 @@ namespace Paint
 
         private void pictureBoxCanvas_MouseMove(object sender, MouseEventArgs e)
         {
+            if (e.Button == MouseButtons.None)
+                return;
             if (null == m_tool)
                 return;
 
@@ -1222,8 +1225,9 @@ namespace Paint
             dlg.Init(m_parameters.Color);
             if (dlg.ShowDialog() == DialogResult.OK)
             {
-                // The fill can be undone, but it does not mark the picture dirty.
+                // The fill can be undone and marks the picture dirty like every other change.
                 SaveUndoInformation();
+                SetDirty(true);
                 Color col = dlg.GetColor();
                 using (Graphics g = Graphics.FromImage(pictureBoxCanvas.Image))
                 {

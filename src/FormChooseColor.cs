@@ -217,6 +217,7 @@ public class FormChooseColor : System.Windows.Forms.Form
     }
 
     private void pictureBox1_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e) {
+        if ( e.Button == MouseButtons.None ) return;
         SetColor( GetBitmapColor( e.X, e.Y ) );
     }
 
@@ -227,6 +228,7 @@ public class FormChooseColor : System.Windows.Forms.Form
     }
 
     private void pictureBoxLuminence_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e) {
+        if ( e.Button == MouseButtons.None ) return;
         SetColor( GetLumColor( e.Y ) );
     }
 
