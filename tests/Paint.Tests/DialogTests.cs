@@ -41,28 +41,11 @@ namespace Paint.Tests
                     Ui.Item(dialog.Menu, "Cancel").PerformClick();
                 });
 
-                PictureBox canvas = Ui.Canvas(form);
-                Ui.Mouse(canvas, "OnMouseDown", MouseButtons.Left, 120, 130);
-                for (int i = 0; i < 40; i++)
-                {
-                    Ui.Mouse(canvas, "OnMouseMove", MouseButtons.Left, 120, 130);
-                }
-                Ui.Mouse(canvas, "OnMouseUp", MouseButtons.Left, 120, 130);
-                Bitmap picture = Ui.Picture(form);
-                bool beyondTen = false;
-                for (int x = 0; x < picture.Width; x++)
-                {
-                    for (int y = 0; y < picture.Height; y++)
-                    {
-                        if (picture.GetPixel(x, y).ToArgb() != Color.White.ToArgb())
-                        {
-                            // Grid strokes run along even rows or even columns only.
-                            Assert.True(x % 2 == 0 || y % 2 == 0, x + "," + y);
-                            beyondTen |= System.Math.Abs(x - 120) > 20 || System.Math.Abs(y - 130) > 20;
-                        }
-                    }
-                }
-                Assert.True(beyondTen);
+                Ui.Hold(form, 120, 130, 600);
+                System.Collections.Generic.List<Point> painted = Ui.Painted(form);
+                // Grid strokes run along even rows or even columns only, in a circle of 50.
+                Assert.All(painted, p => Assert.True(p.X % 2 == 0 || p.Y % 2 == 0, p.ToString()));
+                Assert.Contains(painted, p => System.Math.Abs(p.X - 120) > 20 || System.Math.Abs(p.Y - 130) > 20);
             }
         }
 

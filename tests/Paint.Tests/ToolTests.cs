@@ -61,27 +61,10 @@ namespace Paint.Tests
                 Ui.Click(form, "Tool", "Spray brush");
                 Ui.Item(Ui.Button(form, 3).DropDownMenu, "20 pt").PerformClick();
                 Ui.Item(Ui.Button(form, 3).DropDownMenu, "Points").PerformClick();
-                PictureBox canvas = Ui.Canvas(form);
-                Ui.Mouse(canvas, "OnMouseDown", MouseButtons.Left, 120, 130);
-                for (int i = 0; i < 10; i++)
-                {
-                    Ui.Mouse(canvas, "OnMouseMove", MouseButtons.Left, 120, 130);
-                }
-                Ui.Mouse(canvas, "OnMouseUp", MouseButtons.Left, 120, 130);
-                Bitmap picture = Ui.Picture(form);
-                int inside = 0;
-                for (int x = 0; x < picture.Width; x++)
-                {
-                    for (int y = 0; y < picture.Height; y++)
-                    {
-                        if (picture.GetPixel(x, y).ToArgb() != White)
-                        {
-                            Assert.True(Math.Abs(x - 120) <= 21 && Math.Abs(y - 130) <= 21, x + "," + y);
-                            inside++;
-                        }
-                    }
-                }
-                Assert.True(inside > 20);
+                Ui.Hold(form, 120, 130, 300);
+                System.Collections.Generic.List<Point> painted = Ui.Painted(form);
+                Assert.True(painted.Count > 20);
+                Assert.All(painted, p => Assert.True(Math.Abs(p.X - 120) <= 21 && Math.Abs(p.Y - 130) <= 21, p.ToString()));
             }
         }
 

@@ -89,6 +89,38 @@ namespace Paint.Tests
             Mouse(canvas, "OnMouseUp", MouseButtons.Left, last.X, last.Y);
         }
 
+        /// <summary>Holds the pen still on one point for a while, so the tool timer can fire.</summary>
+        public static void Hold(FormCanvas form, int x, int y, int milliseconds)
+        {
+            PictureBox canvas = Canvas(form);
+            Mouse(canvas, "OnMouseDown", MouseButtons.Left, x, y);
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(5);
+            }
+            Mouse(canvas, "OnMouseUp", MouseButtons.Left, x, y);
+        }
+
+        /// <summary>The points of the picture that are no longer white.</summary>
+        public static System.Collections.Generic.List<Point> Painted(FormCanvas form)
+        {
+            Bitmap picture = Picture(form);
+            System.Collections.Generic.List<Point> points = new System.Collections.Generic.List<Point>();
+            for (int x = 0; x < picture.Width; x++)
+            {
+                for (int y = 0; y < picture.Height; y++)
+                {
+                    if (picture.GetPixel(x, y).ToArgb() != Color.White.ToArgb())
+                    {
+                        points.Add(new Point(x, y));
+                    }
+                }
+            }
+            return points;
+        }
+
         public static void Raise(Control control, string name, EventArgs e)
         {
             control.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
