@@ -1233,6 +1233,7 @@ namespace Paint
                 {
                     g.Clear(col);
                 }
+                this.pictureBoxCanvas.Refresh();
             }
         }
 

@@ -133,7 +133,11 @@ namespace Paint.Tests
         {
             using (FormCanvas form = Ui.Start())
             {
+                // The screen is repainted at once, while the picture is already blue.
+                bool paintedBlue = false;
+                Ui.Canvas(form).Paint += (sender, e) => paintedBlue |= Ui.Picture(form).GetPixel(120, 134).ToArgb() == Color.Blue.ToArgb();
                 Ui.Answer<FormChooseColor>(() => Ui.Click(form, "Edit", "Fill image..."), dialog => PickColor(dialog, 0, 0, 255));
+                Assert.True(paintedBlue);
                 Assert.Equal(Color.Blue.ToArgb(), Ui.Picture(form).GetPixel(0, 0).ToArgb());
                 Assert.Equal(Color.Blue.ToArgb(), Ui.Picture(form).GetPixel(239, 267).ToArgb());
                 Ui.Raise(form, "OnDeactivate", System.EventArgs.Empty);
