@@ -972,13 +972,21 @@ namespace Paint
 
             if (DialogResult.OK == openFileDialog.ShowDialog())
             {
-                m_filename = openFileDialog.FileName;
                 // The copy releases the file handle, so the same path can later be overwritten by
-                // FileSave.
-                using (Bitmap loaded = new Bitmap(m_filename))
+                // FileSave. A file that is no image leaves the picture and its file name as they were.
+                try
                 {
-                    SetImage(new Bitmap(loaded));
+                    using (Bitmap loaded = new Bitmap(openFileDialog.FileName))
+                    {
+                        SetImage(new Bitmap(loaded));
+                    }
                 }
+                catch (ArgumentException)
+                {
+                    MessageBox.Show("The file is not an image.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                    return false;
+                }
+                m_filename = openFileDialog.FileName;
                 SetDirty(false);
                 DeleteAutoSave();
                 return true;
@@ -1328,6 +1336,8 @@ namespace Paint
             {
                 SetImage(new Bitmap(loaded));
             }
+            // The restored picture is saved nowhere else, so New and Open ask to save it first.
+            SetDirty(true);
             HideLoadAutoSave();
         }
 

@@ -10,7 +10,7 @@ namespace Paint.Tests
     {
         static void Type(Form fileDialog, string path, string button)
         {
-            Ui.All<ComboBox>(fileDialog).Single(c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = path;
+            Ui.All<ComboBox>(fileDialog).Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
             Ui.All<Button>(fileDialog).Single(b => b.Text == button).PerformClick();
         }
 
@@ -59,6 +59,10 @@ namespace Paint.Tests
                 Assert.False(offer.Visible);
                 Assert.True(Ui.Canvas(form).Visible);
                 Assert.Equal(Color.Black.ToArgb(), Ui.Picture(form).GetPixel(100, 100).ToArgb());
+
+                Ui.Boxes.Clear();
+                Ui.Answer<FormNewPainting>(() => Ui.Click(form, "File", "New..."), dialog => Ui.Item(dialog.Menu, "Cancel").PerformClick());
+                Assert.Equal(new[] { "Question" }, Ui.Boxes);
             }
 
             using (FormCanvas form = new FormCanvas())
@@ -99,6 +103,20 @@ namespace Paint.Tests
                 Ui.Answer<Form>(() => Ui.Click(form, "File", "Open..."), dialog => Type(dialog, path, "Open"));
                 Assert.Equal(Color.Black.ToArgb(), Ui.Picture(form).GetPixel(100, 150).ToArgb());
                 Assert.Equal(Color.White.ToArgb(), Ui.Picture(form).GetPixel(100, 200).ToArgb());
+
+                string text = Path.ChangeExtension(TempPng(), ".txt");
+                File.WriteAllText(text, "not an image");
+                Ui.Boxes.Clear();
+                Ui.Answer<Form>(() => Ui.Click(form, "File", "Open..."), dialog => Type(dialog, text, "Open"));
+                Assert.Equal(new[] { "Error" }, Ui.Boxes);
+                Assert.Equal(Color.Black.ToArgb(), Ui.Picture(form).GetPixel(100, 150).ToArgb());
+                Ui.Drag(form, new Point(20, 200), new Point(200, 200));
+                Ui.Click(form, "File", "Save");
+                using (Bitmap saved = new Bitmap(path))
+                {
+                    Assert.Equal(Color.Black.ToArgb(), saved.GetPixel(100, 200).ToArgb());
+                }
+                File.Delete(text);
             }
             File.Delete(path);
         }

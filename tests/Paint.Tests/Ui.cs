@@ -128,8 +128,11 @@ namespace Paint.Tests
 
         /// <summary>
         /// Runs open, which shows a modal dialog of type T, and answers the dialog with act once it
-        /// is up. A MessageBox asking to save is answered with No.
+        /// is up. A MessageBox asking to save is answered with No, one that only tells with OK; their
+        /// captions are kept in Boxes.
         /// </summary>
+        public static readonly System.Collections.Generic.List<string> Boxes = new System.Collections.Generic.List<string>();
+
         public static void Answer<T>(Action open, Action<T> act) where T : Form
         {
             Exception error = null;
@@ -141,7 +144,8 @@ namespace Paint.Tests
                 Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
                 if (box != null)
                 {
-                    All<Button>(box).Single(b => b.Text == "No").PerformClick();
+                    Boxes.Add(box.Text);
+                    All<Button>(box).First(b => b.Text == "No" || b.Text == "OK").PerformClick();
                     return;
                 }
                 T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !(f is FormCanvas));
