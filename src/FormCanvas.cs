@@ -839,11 +839,13 @@ namespace Paint
         {
             if ( m_tool != null && m_tool.CanSetColor() )
             {
-                FormChooseColor dlg = new FormChooseColor();
-                dlg.Init(m_parameters.Color);
-                if (dlg.ShowDialog() == DialogResult.OK)
+                using (FormChooseColor dlg = new FormChooseColor())
                 {
-                    m_parameters.Color = dlg.GetColor();
+                    dlg.Init(m_parameters.Color);
+                    if (dlg.ShowDialog() == DialogResult.OK)
+                    {
+                        m_parameters.Color = dlg.GetColor();
+                    }
                 }
             }
         }
@@ -855,7 +857,7 @@ namespace Paint
             // first and reassigned afterwards. This only works while the color button's image is
             // the last entry in the list, as ImageIndex 11 is among twelve images. If the swatch
             // were not last, the appended copy would land at the end and the button would show a
-            // different icon.
+            // different icon. The list keeps its own copy, so both bitmaps here are disposed.
             int index = toolBarButtonColorDialog.ImageIndex;
             toolBarButtonColorDialog.ImageIndex = -1;
             Image im = toolBar.ImageList.Images[index];
@@ -872,6 +874,8 @@ namespace Paint
             }
             toolBar.ImageList.Images.RemoveAt(index);
             toolBar.ImageList.Images.Add(bm);
+            im.Dispose();
+            bm.Dispose();
             toolBarButtonColorDialog.ImageIndex = index;
         }
 
@@ -1032,16 +1036,25 @@ namespace Paint
 
         /// <summary>
         /// Every new canvas is routed through here so the colour picker samples the current bitmap.
-        /// The undo snapshot is dropped because it would have the old size.
+        /// The old canvas and the undo snapshot are disposed; the snapshot would have the old size.
         /// </summary>
         private void SetImage(Bitmap bitmap)
         {
+            Bitmap old = m_bitmap;
             m_bitmap = bitmap;
             pictureBoxCanvas.Image = m_bitmap;
             pictureBoxCanvas.Width = m_bitmap.Width;
             pictureBoxCanvas.Height = m_bitmap.Height;
             ColorPicker.Bmp = m_bitmap;
-            m_lastBitmap = null;
+            if (m_lastBitmap != null)
+            {
+                m_lastBitmap.Dispose();
+                m_lastBitmap = null;
+            }
+            if (old != null)
+            {
+                old.Dispose();
+            }
             CheckUndoMenuItem();
         }
 
@@ -1229,19 +1242,21 @@ namespace Paint
 
         private void menuItemFillImage_Click(object sender, EventArgs e)
         {
-            FormChooseColor dlg = new FormChooseColor();
-            dlg.Init(m_parameters.Color);
-            if (dlg.ShowDialog() == DialogResult.OK)
+            using (FormChooseColor dlg = new FormChooseColor())
             {
-                // The fill can be undone and marks the picture dirty like every other change.
-                SaveUndoInformation();
-                SetDirty(true);
-                Color col = dlg.GetColor();
-                using (Graphics g = Graphics.FromImage(pictureBoxCanvas.Image))
+                dlg.Init(m_parameters.Color);
+                if (dlg.ShowDialog() == DialogResult.OK)
                 {
-                    g.Clear(col);
+                    // The fill can be undone and marks the picture dirty like every other change.
+                    SaveUndoInformation();
+                    SetDirty(true);
+                    Color col = dlg.GetColor();
+                    using (Graphics g = Graphics.FromImage(pictureBoxCanvas.Image))
+                    {
+                        g.Clear(col);
+                    }
+                    this.pictureBoxCanvas.Refresh();
                 }
-                this.pictureBoxCanvas.Refresh();
             }
         }
 

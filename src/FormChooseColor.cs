@@ -130,14 +130,15 @@ public class FormChooseColor : System.Windows.Forms.Form
             // A 5-pixel band centred on y, painted in the chosen colour. With a 180-pixel box, L
             // 255 gives y = -1 (top edge), L 0 gives 179, and L 127 gives 180 - 89 - 1 = 90.
             g.FillRectangle( b, 0, y - 2, pictureBoxLuminence.Width - 3, 5 );
+            b.Dispose();
             Point[] p = new Point[3];
             p[0] = new Point( pictureBoxLuminence.Width - 3, y );
             p[1] = new Point( pictureBoxLuminence.Width, y - 4 );
             p[2] = new Point( pictureBoxLuminence.Width, y + 4 );
             // The white strip must be filled before the triangle or it would cover it.
-            g.FillRectangle( new SolidBrush( Color.White ),
+            g.FillRectangle( Brushes.White,
                 pictureBoxLuminence.Width - 3, 0, 3, pictureBoxLuminence.Height );
-            g.FillPolygon( new SolidBrush( Color.Black ), p );
+            g.FillPolygon( Brushes.Black, p );
         }
         // The Image reference does not change, so the box is repainted explicitly.
         pictureBoxLuminence.Refresh();
@@ -326,6 +327,12 @@ public class FormChooseColor : System.Windows.Forms.Form
             components.Dispose();
         }
         base.Dispose( disposing );
+        // The bitmaps are made by Load, so a dialog that was never shown has none.
+        if ( disposing && m_lum != null ) {
+            m_colorsImage.Dispose();
+            m_luminanceImage.Dispose();
+            m_lum.Dispose();
+        }
     }
 
     private void InitializeComponent() {

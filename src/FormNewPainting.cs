@@ -44,10 +44,11 @@ public class FormNewPainting : System.Windows.Forms.Form
     }
 
     private void buttonColor_Click(object sender, System.EventArgs e) {
-        FormChooseColor dlg = new FormChooseColor();
-        dlg.Init( panelColor.BackColor );
-        if ( dlg.ShowDialog() == DialogResult.OK ) {
-            panelColor.BackColor = dlg.GetColor();
+        using ( FormChooseColor dlg = new FormChooseColor() ) {
+            dlg.Init( panelColor.BackColor );
+            if ( dlg.ShowDialog() == DialogResult.OK ) {
+                panelColor.BackColor = dlg.GetColor();
+            }
         }
     }
 

@@ -107,17 +107,19 @@ namespace Paint
 		public override bool ShowPropertiesDialog( DrawParameters parameters )
 		{
 			// Launch properties form
-			FormSprayBrush form = new FormSprayBrush();
-			// The dialog only edits the size and mode. The point and line counts and the grid size
-			// stay fixed.
-			form.Init( s_circleSize, s_mode );
-			if ( form.ShowDialog() == DialogResult.OK )
+			using ( FormSprayBrush form = new FormSprayBrush() )
 			{
-				// The dialog value is cast to int, so any fraction is truncated.
-				s_circleSize = (int)form.GetValue();
-				s_mode = form.GetMode();
+				// The dialog only edits the size and mode. The point and line counts and the grid size
+				// stay fixed.
+				form.Init( s_circleSize, s_mode );
+				if ( form.ShowDialog() == DialogResult.OK )
+				{
+					// The dialog value is cast to int, so any fraction is truncated.
+					s_circleSize = (int)form.GetValue();
+					s_mode = form.GetMode();
 
-				return true;
+					return true;
+				}
 			}
 
 			return false;
