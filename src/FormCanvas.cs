@@ -391,7 +391,7 @@ namespace Paint
             this.toolBar.Buttons.Add(this.toolBarButtonDrawFilled);
             this.toolBar.ImageList = this.imageListToolbar16x16;
             this.toolBar.Name = "toolBar";
-            this.toolBar.ButtonClick += new System.Windows.Forms.ToolBarButtonClickEventHandler(this.toolBar1_ButtonClick);
+            this.toolBar.ButtonClick += new System.Windows.Forms.ToolBarButtonClickEventHandler(this.toolBar_ButtonClick);
             // 
             // toolBarButtonTool
             // 
@@ -562,7 +562,7 @@ namespace Paint
             // timerTool
             // 
             this.timerTool.Interval = 20;
-            this.timerTool.Tick += new System.EventHandler(this.timer_Tick);
+            this.timerTool.Tick += new System.EventHandler(this.timerTool_Tick);
             // 
             // buttonLoadAutoSave
             // 
@@ -760,7 +760,7 @@ namespace Paint
         /// Fires every 20 ms while the pointer is held, for tools that keep drawing in place. It
         /// passes the last point as both start and end, so a stationary stylus still adds paint.
         /// </summary>
-        private void timer_Tick(object sender, EventArgs e)
+        private void timerTool_Tick(object sender, EventArgs e)
         {
             if (null == m_tool)
                 return;
@@ -1143,7 +1143,7 @@ namespace Paint
         /// A plain tap on the tool button cycles the brushes: solid, pattern, spray, eraser, then
         /// back to solid. Any other tool restarts the cycle at solid.
         /// </summary>
-        private void toolBar1_ButtonClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e)
+        private void toolBar_ButtonClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e)
         {
             if (e.Button == toolBarButtonTool)
             {

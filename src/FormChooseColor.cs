@@ -206,18 +206,18 @@ public class FormChooseColor : System.Windows.Forms.Form
         return new HslColor( c ) { H = (ushort)numericUpDownHue.Value, S = (ushort)numericUpDownSat.Value };
     }
 
-    private void pictureBox1_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e) {
+    private void pictureBoxColors_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e) {
         // Capture keeps moves and the release reaching this box when the pen leaves it.
         pictureBoxColors.Capture = true;
         SetColor( GetBitmapColor( e.X, e.Y ) );
     }
 
-    private void pictureBox1_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e) {
+    private void pictureBoxColors_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e) {
         SetColor( GetBitmapColor( e.X, e.Y ) );
         pictureBoxColors.Capture = false;
     }
 
-    private void pictureBox1_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e) {
+    private void pictureBoxColors_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e) {
         if ( e.Button == MouseButtons.None ) return;
         SetColor( GetBitmapColor( e.X, e.Y ) );
     }
@@ -384,9 +384,9 @@ public class FormChooseColor : System.Windows.Forms.Form
         this.pictureBoxColors.Location = new System.Drawing.Point(3, 5);
         this.pictureBoxColors.Name = "pictureBoxColors";
         this.pictureBoxColors.Size = new System.Drawing.Size(180, 180);
-        this.pictureBoxColors.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pictureBox1_MouseMove);
-        this.pictureBoxColors.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pictureBox1_MouseDown);
-        this.pictureBoxColors.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pictureBox1_MouseUp);
+        this.pictureBoxColors.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pictureBoxColors_MouseMove);
+        this.pictureBoxColors.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pictureBoxColors_MouseDown);
+        this.pictureBoxColors.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pictureBoxColors_MouseUp);
         // 
         // pictureBoxLuminence
         // 
