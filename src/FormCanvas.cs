@@ -11,14 +11,14 @@ namespace Paint
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.MainMenu mainMenu;
         private System.Windows.Forms.MenuItem menuItemMenu;
-        private System.Windows.Forms.MenuItem menuItem4;
+        private System.Windows.Forms.MenuItem menuItemFile;
         private System.Windows.Forms.MenuItem menuItemFileNew;
         private System.Windows.Forms.MenuItem menuItemFileOpen;
         private System.Windows.Forms.MenuItem menuItemSave;
         private System.Windows.Forms.MenuItem menuItemSaveAs;
         private System.Windows.Forms.MenuItem menuItem9;
         private System.Windows.Forms.MenuItem menuItemAbout;
-        private System.Windows.Forms.MenuItem menuItem1;
+        private System.Windows.Forms.MenuItem menuItemTool;
         private System.Windows.Forms.MenuItem menuItemEraser;
         private System.Windows.Forms.MenuItem menuItemColorPicker;
         private System.Windows.Forms.MenuItem menuItem5;
@@ -30,11 +30,11 @@ namespace Paint
         private System.Windows.Forms.MenuItem menuItemRectangleShape;
         private System.Windows.Forms.MenuItem menuItemEllipseShape;
         private System.Windows.Forms.MenuItem menuItemCircleShape;
-        private System.Windows.Forms.MenuItem menuItem2;
+        private System.Windows.Forms.MenuItem menuItemDraw;
         private System.Windows.Forms.MenuItem menuItemPenWidth;
         private System.Windows.Forms.MenuItem menuItemPenColor;
         private System.Windows.Forms.MenuItem menuItemFill;
-        private System.Windows.Forms.MenuItem menuItem3;
+        private System.Windows.Forms.MenuItem menuItemEdit;
         private System.Windows.Forms.MenuItem menuItemFillImage;
         private System.Windows.Forms.MenuItem menuItem7;
         private System.Windows.Forms.MenuItem menuItemEditUndo;
@@ -118,14 +118,14 @@ namespace Paint
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormCanvas));
             this.mainMenu = new System.Windows.Forms.MainMenu();
             this.menuItemMenu = new System.Windows.Forms.MenuItem();
-            this.menuItem4 = new System.Windows.Forms.MenuItem();
+            this.menuItemFile = new System.Windows.Forms.MenuItem();
             this.menuItemFileNew = new System.Windows.Forms.MenuItem();
             this.menuItemFileOpen = new System.Windows.Forms.MenuItem();
             this.menuItemSave = new System.Windows.Forms.MenuItem();
             this.menuItemSaveAs = new System.Windows.Forms.MenuItem();
             this.menuItem9 = new System.Windows.Forms.MenuItem();
             this.menuItemAbout = new System.Windows.Forms.MenuItem();
-            this.menuItem1 = new System.Windows.Forms.MenuItem();
+            this.menuItemTool = new System.Windows.Forms.MenuItem();
             this.menuItemEraser = new System.Windows.Forms.MenuItem();
             this.menuItemColorPicker = new System.Windows.Forms.MenuItem();
             this.menuItem5 = new System.Windows.Forms.MenuItem();
@@ -137,11 +137,11 @@ namespace Paint
             this.menuItemRectangleShape = new System.Windows.Forms.MenuItem();
             this.menuItemEllipseShape = new System.Windows.Forms.MenuItem();
             this.menuItemCircleShape = new System.Windows.Forms.MenuItem();
-            this.menuItem2 = new System.Windows.Forms.MenuItem();
+            this.menuItemDraw = new System.Windows.Forms.MenuItem();
             this.menuItemPenWidth = new System.Windows.Forms.MenuItem();
             this.menuItemPenColor = new System.Windows.Forms.MenuItem();
             this.menuItemFill = new System.Windows.Forms.MenuItem();
-            this.menuItem3 = new System.Windows.Forms.MenuItem();
+            this.menuItemEdit = new System.Windows.Forms.MenuItem();
             this.menuItemFillImage = new System.Windows.Forms.MenuItem();
             this.menuItem7 = new System.Windows.Forms.MenuItem();
             this.menuItemEditUndo = new System.Windows.Forms.MenuItem();
@@ -192,21 +192,21 @@ namespace Paint
             // 
             // menuItemMenu
             // 
-            this.menuItemMenu.MenuItems.Add(this.menuItem4);
-            this.menuItemMenu.MenuItems.Add(this.menuItem1);
-            this.menuItemMenu.MenuItems.Add(this.menuItem2);
-            this.menuItemMenu.MenuItems.Add(this.menuItem3);
+            this.menuItemMenu.MenuItems.Add(this.menuItemFile);
+            this.menuItemMenu.MenuItems.Add(this.menuItemTool);
+            this.menuItemMenu.MenuItems.Add(this.menuItemDraw);
+            this.menuItemMenu.MenuItems.Add(this.menuItemEdit);
             this.menuItemMenu.Text = "Menu";
             // 
-            // menuItem4
+            // menuItemFile
             // 
-            this.menuItem4.MenuItems.Add(this.menuItemFileNew);
-            this.menuItem4.MenuItems.Add(this.menuItemFileOpen);
-            this.menuItem4.MenuItems.Add(this.menuItemSave);
-            this.menuItem4.MenuItems.Add(this.menuItemSaveAs);
-            this.menuItem4.MenuItems.Add(this.menuItem9);
-            this.menuItem4.MenuItems.Add(this.menuItemAbout);
-            this.menuItem4.Text = "File";
+            this.menuItemFile.MenuItems.Add(this.menuItemFileNew);
+            this.menuItemFile.MenuItems.Add(this.menuItemFileOpen);
+            this.menuItemFile.MenuItems.Add(this.menuItemSave);
+            this.menuItemFile.MenuItems.Add(this.menuItemSaveAs);
+            this.menuItemFile.MenuItems.Add(this.menuItem9);
+            this.menuItemFile.MenuItems.Add(this.menuItemAbout);
+            this.menuItemFile.Text = "File";
             // 
             // menuItemFileNew
             // 
@@ -237,20 +237,20 @@ namespace Paint
             this.menuItemAbout.Text = "About...";
             this.menuItemAbout.Click += new System.EventHandler(this.menuItemAbout_Click);
             // 
-            // menuItem1
+            // menuItemTool
             // 
-            this.menuItem1.MenuItems.Add(this.menuItemEraser);
-            this.menuItem1.MenuItems.Add(this.menuItemColorPicker);
-            this.menuItem1.MenuItems.Add(this.menuItem5);
-            this.menuItem1.MenuItems.Add(this.menuItemSolidBrush);
-            this.menuItem1.MenuItems.Add(this.menuItemPatternBrush);
-            this.menuItem1.MenuItems.Add(this.menuItemSprayBrush);
-            this.menuItem1.MenuItems.Add(this.menuItem6);
-            this.menuItem1.MenuItems.Add(this.menuItemLineShape);
-            this.menuItem1.MenuItems.Add(this.menuItemRectangleShape);
-            this.menuItem1.MenuItems.Add(this.menuItemEllipseShape);
-            this.menuItem1.MenuItems.Add(this.menuItemCircleShape);
-            this.menuItem1.Text = "Tool";
+            this.menuItemTool.MenuItems.Add(this.menuItemEraser);
+            this.menuItemTool.MenuItems.Add(this.menuItemColorPicker);
+            this.menuItemTool.MenuItems.Add(this.menuItem5);
+            this.menuItemTool.MenuItems.Add(this.menuItemSolidBrush);
+            this.menuItemTool.MenuItems.Add(this.menuItemPatternBrush);
+            this.menuItemTool.MenuItems.Add(this.menuItemSprayBrush);
+            this.menuItemTool.MenuItems.Add(this.menuItem6);
+            this.menuItemTool.MenuItems.Add(this.menuItemLineShape);
+            this.menuItemTool.MenuItems.Add(this.menuItemRectangleShape);
+            this.menuItemTool.MenuItems.Add(this.menuItemEllipseShape);
+            this.menuItemTool.MenuItems.Add(this.menuItemCircleShape);
+            this.menuItemTool.Text = "Tool";
             // 
             // menuItemEraser
             // 
@@ -305,12 +305,12 @@ namespace Paint
             this.menuItemCircleShape.Text = "Circle";
             this.menuItemCircleShape.Click += new System.EventHandler(this.menuItemCircleShape_Click);
             // 
-            // menuItem2
+            // menuItemDraw
             // 
-            this.menuItem2.MenuItems.Add(this.menuItemPenWidth);
-            this.menuItem2.MenuItems.Add(this.menuItemPenColor);
-            this.menuItem2.MenuItems.Add(this.menuItemFill);
-            this.menuItem2.Text = "Draw";
+            this.menuItemDraw.MenuItems.Add(this.menuItemPenWidth);
+            this.menuItemDraw.MenuItems.Add(this.menuItemPenColor);
+            this.menuItemDraw.MenuItems.Add(this.menuItemFill);
+            this.menuItemDraw.Text = "Draw";
             // 
             // menuItemPenWidth
             // 
@@ -327,12 +327,12 @@ namespace Paint
             this.menuItemFill.Text = "Fill";
             this.menuItemFill.Click += new System.EventHandler(this.menuItemFill_Click);
             // 
-            // menuItem3
+            // menuItemEdit
             // 
-            this.menuItem3.MenuItems.Add(this.menuItemFillImage);
-            this.menuItem3.MenuItems.Add(this.menuItem7);
-            this.menuItem3.MenuItems.Add(this.menuItemEditUndo);
-            this.menuItem3.Text = "Edit";
+            this.menuItemEdit.MenuItems.Add(this.menuItemFillImage);
+            this.menuItemEdit.MenuItems.Add(this.menuItem7);
+            this.menuItemEdit.MenuItems.Add(this.menuItemEditUndo);
+            this.menuItemEdit.Text = "Edit";
             // 
             // menuItemFillImage
             // 
