@@ -49,13 +49,13 @@ namespace Paint
 				for ( int i = 0; i < num; ++i )
 				{
 					// Generate
-					int sx = rand.Next( s_circleSize );
+					int radius1 = rand.Next( s_circleSize );
 					// The radius is 0 to s_circleSize-1 and the angle is in whole degrees, so
 					// marks fall inside a circle around the end point. For example, size 15,
 					// radius 10 and 90° give (endX+10, endY).
 					double rad = rand.Next( 360 ) * Math.PI / 180;
-					int sx1 = endX + (int)( Math.Sin( rad ) * sx );
-					int sy1 = endY + (int)( Math.Cos( rad ) * sx );
+					int sx1 = endX + (int)( Math.Sin( rad ) * radius1 );
+					int sy1 = endY + (int)( Math.Cos( rad ) * radius1 );
 
 					if ( s_mode == Mode.Points )
 					{
@@ -66,12 +66,12 @@ namespace Paint
 					{
 						// The second point has its own radius and angle, so a line can span almost
 						// twice the circle size.
-						int sy = rand.Next( s_circleSize );
+						int radius2 = rand.Next( s_circleSize );
 						rad = rand.Next( 360 ) * Math.PI / 180;
 
 						// Second point
-						int sx2 = endX + (int)( Math.Sin( rad ) * sy );
-						int sy2 = endY + (int)( Math.Cos( rad ) * sy );
+						int sx2 = endX + (int)( Math.Sin( rad ) * radius2 );
+						int sy2 = endY + (int)( Math.Cos( rad ) * radius2 );
 						
 						if ( s_mode == Mode.Lines )
 						{
