@@ -94,10 +94,10 @@ public struct HslColor {
             max = c.B;
         }
 
-        float delta = (float)max - (float)min;
-        float sum = (float)max + (float)min;
+        float delta = max - min;
+        float sum = max + min;
         // calculate the luminance
-        float l = sum / ( (float)HslColor.MAXL * 2.0f );
+        float l = sum / ( MAXL * 2.0f );
 
         float s = 0f;
         float h = 0f;
@@ -108,13 +108,13 @@ public struct HslColor {
             if ( l <= 0.5f ) {
                 s = delta / sum;
             } else {
-                s = delta / ( (float)HslColor.MAXS * 2.0f - sum );
+                s = delta / ( MAXS * 2.0f - sum );
             }
 
             // calculate the hue
-            float rdelta = ( (float)max - c.R ) / delta;
-            float gdelta = ( (float)max - c.G ) / delta;
-            float bdelta = ( (float)max - c.B ) / delta;
+            float rdelta = ( max - c.R ) / delta;
+            float gdelta = ( max - c.G ) / delta;
+            float bdelta = ( max - c.B ) / delta;
 
             // These are not else-ifs; when channels tie for the maximum, blue wins over green and
             // green over red. Pure green (0,255,0) gives 60 * 2 = 120 degrees, stored as H 85.
@@ -129,21 +129,7 @@ public struct HslColor {
                 h = h - 360.0f;
         }
 
-        return new HslColor(
-            (ushort)(
-                h *
-                (float)HslColor.MAXH /
-                360.0f
-            ),
-            (ushort)(
-                s *
-                (float)HslColor.MAXS
-            ),
-            (ushort)(
-                l *
-                (float)HslColor.MAXL
-            )
-        );
+        return new HslColor( (ushort)( h * MAXH / 360.0f ), (ushort)( s * MAXS ), (ushort)( l * MAXL ) );
     }
 }
 }
