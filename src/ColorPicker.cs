@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using Paint;
 
 namespace Paint
 {
@@ -46,11 +45,7 @@ namespace Paint
 					// Check y
 					if ( endY >= 0 && endY < s_bmp.Height )
 					{
-						// Get pixel
-						Color c = s_bmp.GetPixel( endX, endY );
-
-						// Set pen color to parameters color
-						parameters.Color = c;
+						parameters.Color = s_bmp.GetPixel( endX, endY );
 					}
 				}
 			}

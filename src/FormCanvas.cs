@@ -1250,10 +1250,9 @@ namespace Paint
                     // The fill can be undone and marks the picture dirty like every other change.
                     SaveUndoInformation();
                     SetDirty(true);
-                    Color col = dlg.GetColor();
                     using (Graphics g = Graphics.FromImage(pictureBoxCanvas.Image))
                     {
-                        g.Clear(col);
+                        g.Clear(dlg.GetColor());
                     }
                     this.pictureBoxCanvas.Refresh();
                 }
