@@ -123,7 +123,7 @@ public class FormChooseColor : System.Windows.Forms.Form
 
             // figure out where the position indicator should be
             int y = pictureBoxLuminence.Height -
-                m_hslColor.L * pictureBoxLuminence.Height / 255 - 1;
+                m_hslColor.L * pictureBoxLuminence.Height / HslColor.MAXL - 1;
 
             // draw the indicator
             Brush b = new SolidBrush( m_color );
