@@ -8,8 +8,13 @@ namespace Paint.Tests
 {
     public class FileTests
     {
+        /// <summary>
+        /// Types path into the file dialog and clicks button, after giving the dialog time to finish
+        /// its thumbnails: closing it while they are made locks Mono's dialog up.
+        /// </summary>
         static void Type(Form fileDialog, string path, string button)
         {
+            Ui.Pump(500);
             Ui.All<ComboBox>(fileDialog).Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
             Ui.All<Button>(fileDialog).Single(b => b.Text == button).PerformClick();
         }

@@ -94,13 +94,19 @@ namespace Paint.Tests
         {
             PictureBox canvas = Canvas(form);
             Mouse(canvas, "OnMouseDown", MouseButtons.Left, x, y);
+            Pump(milliseconds);
+            Mouse(canvas, "OnMouseUp", MouseButtons.Left, x, y);
+        }
+
+        /// <summary>Lets the open windows handle their messages for a while.</summary>
+        public static void Pump(int milliseconds)
+        {
             DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
             while (DateTime.Now < end)
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(5);
             }
-            Mouse(canvas, "OnMouseUp", MouseButtons.Left, x, y);
         }
 
         /// <summary>The points of the picture that are no longer white.</summary>
